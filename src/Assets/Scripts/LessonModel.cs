@@ -1,0 +1,10 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class LessonModel {
+	public string Title;
+
+    public string Url;
+
+    public bool IsLocked;
+}
