@@ -1,0 +1,7 @@
+// Stand-in for Unity Analytics: prints each event.
+using System.Collections.Generic;
+namespace UnityEngine.Analytics;
+
+public static class Analytics {
+    public static void CustomEvent(string customEventName, IDictionary<string, object> eventData) => System.Console.WriteLine("Analytics: " + customEventName + " " + string.Join(", ", eventData));
+}
