@@ -113,7 +113,9 @@ public class LessonView : MonoBehaviour {
         );
 
         //starts playing it.
+        ShowVideoPreloader();
         Handheld.PlayFullScreenMovie(_model.Url, Color.black, FullScreenMovieControlMode.Full);
+        HideVideoPreloader();
 
         _mainSceneManager.IsVideoPlaying = false;
     }
